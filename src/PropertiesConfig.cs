@@ -78,7 +78,7 @@ namespace winfrom_nested_chromium_75
         public static Hashtable load(String file)
         {
             String text = null;
-            Hashtable _ht = new Hashtable();
+            Hashtable ht = new Hashtable();
             try
             {
                 text = File.ReadAllText(file, Encoding.UTF8);
@@ -101,16 +101,16 @@ namespace winfrom_nested_chromium_75
                 kv = line.Split(new char[] { '=' }, 2);
                 if (kv.Length == 1)
                 {
-                    _ht[kv[0].Trim()] = "";
+                    ht[kv[0].Trim()] = "";
                     continue;
                 }
                 if (kv.Length == 2)
                 {
 
-                    _ht[kv[0].Trim()] = kv[1].Trim();//去除空白符
+                    ht[kv[0].Trim()] = kv[1].Trim();//去除空白符
                 }
             }
-            return _ht;
+            return ht;
         }
 
 
