@@ -122,9 +122,8 @@ namespace winfrom_nested_chromium_75
             {
                 return false;
             }
-            ICollection keys = ht.Keys;
             sb = new StringBuilder(ht.Count * 12);
-            foreach (Object key in keys)
+            foreach (Object key in ht.Keys)
             {
                 // Hashtable order is unspecified, so the saved line order can differ from the
                 // file's.
